@@ -45,6 +45,17 @@ namespace Impulse
         };
 
         /// <summary>
+        /// src + dest: the tint alone scales what is added.
+        /// </summary>
+        private static readonly BlendState s_add = new BlendState
+        {
+            ColorSourceBlend = Blend.One,
+            ColorDestinationBlend = Blend.One,
+            AlphaSourceBlend = Blend.One,
+            AlphaDestinationBlend = Blend.One
+        };
+
+        /// <summary>
         /// src + dest * (1 - src): the bloom lightens the frame without blowing it out.
         /// </summary>
         private static readonly BlendState s_screen = new BlendState
@@ -107,7 +118,7 @@ namespace Impulse
             // 3. The frame at the base intensity and saturation, the glow over it.
             GraphicsDevice.SetRenderTarget(null);
             GraphicsDevice.Clear(Color.Black);
-            DrawByIntensity(Saturate(m_sceneTarget, Settings.BaseSaturation), BlendState.Additive, Settings.BaseIntensity);
+            DrawByIntensity(Saturate(m_sceneTarget, Settings.BaseSaturation), s_add, Settings.BaseIntensity);
             DrawByIntensity(Saturate(m_bloomTargetA, Settings.BloomSaturation), s_screen, Settings.BloomIntensity);
         }
 
@@ -203,7 +214,7 @@ namespace Impulse
             for (int i = -BlurTaps; i <= BlurTaps; i++)
             {
                 float weight = weights[Math.Abs(i)] / total;
-                DrawFullTarget(source, BlendState.Additive, new Color(weight, weight, weight, weight), direction * i);
+                DrawFullTarget(source, s_add, new Color(weight, weight, weight, weight), direction * i);
             }
         }
 
@@ -219,7 +230,7 @@ namespace Impulse
                 float part = Math.Min(intensity, 1f);
                 DrawFullTarget(texture, blend, new Color(part, part, part, part), Vector2.Zero);
                 intensity -= part;
-                blend = BlendState.Additive;
+                blend = s_add;
             }
         }
 

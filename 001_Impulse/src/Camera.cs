@@ -151,8 +151,8 @@ namespace Impulse
             
             newLeft = focalPoint.X - (projectionWidth / 2);
             newRight = focalPoint.X + (projectionWidth / 2);
-            newBottom = focalPoint.Y - (projectionHeight / 2);
-            newTop = focalPoint.Y + (projectionHeight / 2);
+            newTop = focalPoint.Y - (projectionHeight / 2);
+            newBottom = focalPoint.Y + (projectionHeight / 2);
 
             if (newLeft < m_zoomedOutLeft)
             {

@@ -294,7 +294,8 @@ namespace Impulse
                  */
                 if (m_levelProperties.IsTimeLimit)
                 {
-                    string timeString = string.Format(StringTable.HudTimeFormat, m_levelProperties.TimeLimitCurrent);
+                    TimeSpan timeLeft = TimeSpan.FromSeconds(m_levelProperties.TimeLimitCurrent);
+                    string timeString = string.Format(StringTable.HudTimeFormat, timeLeft.Hours > 0 ? timeLeft.Hours + ":" : string.Empty, timeLeft.Minutes, timeLeft);
                     // The time text is right-aligned to the buffer edge. It uses the same zero-run
                     // width, so its left edge moves only when the number of characters changes.
                     posX = m_graphics.PreferredBackBufferWidth - m_font.MeasureString(new string('0', timeString.Length)).X * m_fontScale;
