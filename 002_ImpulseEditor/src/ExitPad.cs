@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Common;
 using ImpulseEditor.Properties;
 
 namespace ImpulseEditor

@@ -11,7 +11,7 @@ namespace ImpulseEditor
   /// A fence is a pair of linked ends. The end with no owner holds and draws the line, and the
   /// other end points back at it as owner.
   /// </summary>
-  public class Fence : Actor
+  public class Fence : LineActor
   {
     private Line m_line;
 

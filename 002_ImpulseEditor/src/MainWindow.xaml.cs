@@ -560,6 +560,7 @@ namespace ImpulseEditor
             if(levelPropWindow.DialogResult == false || levelPropWindow.DialogResult == null)
             {
                 m_levelProperties = clone;
+                DrawingHelper.SetLevelProperties(m_levelProperties);
             }
             else
             {
@@ -1076,6 +1077,7 @@ namespace ImpulseEditor
             // A new LevelProperties replaces the old one, so Open and New start from default level
             // settings.
             m_levelProperties = new LevelProperties();
+            DrawingHelper.SetLevelProperties(m_levelProperties);
             // Each actor is destroyed before the list is cleared, so none is left in use after the
             // list forgets it.
             m_actors.ForEach(a => { a.Destroy(); });

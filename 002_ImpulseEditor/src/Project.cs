@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using Common;
 using ImpulseEditor.Properties;
 
 namespace ImpulseEditor

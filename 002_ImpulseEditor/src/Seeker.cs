@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Common;
 using ImpulseEditor.Properties;
 
 namespace ImpulseEditor

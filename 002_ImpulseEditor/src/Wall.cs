@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Common;
 using ImpulseEditor.Properties;
 
 namespace ImpulseEditor
@@ -9,7 +8,7 @@ namespace ImpulseEditor
 	/// <summary>
 	/// Represents a wall line in a Pre-Android level.
 	/// </summary>
-	public class Wall : Actor
+	public class Wall : LineActor
 	{
 		#region Properties
 		/// <summary>
