@@ -17,10 +17,11 @@ namespace Impulse.Tests
 
         public ImpulseGame Game { get; private set; }
 
-        public GameDriver(bool cheatMode = false, bool neon = false)
+        public GameDriver(bool cheatMode = false, bool neon = false, bool motionBlur = true)
         {
             Settings.Default.Reset();
             Settings.Default.NeonEffect = neon;
+            Settings.Default.MotionBlur = motionBlur;
             Settings.Default.ParticleRendering = 0;
             // The program makes one game per process; here each test makes its own, so the songs
             // of the game before, disposed with it, are dropped.

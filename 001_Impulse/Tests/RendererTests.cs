@@ -49,10 +49,8 @@ namespace Impulse.Tests
         [InlineData(false)]
         public void MotionBlurLeavesATrailBehindTheMovingShip(bool motionBlur)
         {
-            using (GameDriver driver = new GameDriver())
+            using (GameDriver driver = new GameDriver(motionBlur: motionBlur))
             {
-                Settings.Default.MotionBlur = motionBlur;
-                driver.Game.ApplyGraphicsChanges();
                 LevelScreen level = driver.StartLevel(0);
                 Mouse.SetPosition(1200, 700);
                 level.Player.Displacement = new Vector2(3, 4);

@@ -22,8 +22,8 @@ namespace Impulse
             m_cheatMode = cheatMode;
             Content.RootDirectory = "Content";
             m_graphics = new GraphicsDeviceManager(this);
-            // Runs before LoadContent, so m_lineBatch is still null here and the motion blur
-            // setting is skipped; the null check in ApplyGraphicsChanges allows for this.
+            // Runs before LoadContent, so m_lineBatch is still null here; LoadContent hands the
+            // motion blur setting to it once it exists.
             ApplyGraphicsChanges();
         }
 
@@ -41,6 +41,7 @@ namespace Impulse
         {
             m_spriteBatch = new SpriteBatch(GraphicsDevice);
             m_lineBatch = new LineBatch(GraphicsDevice);
+            m_lineBatch.SetUsingMotionBlur(Settings.Default.MotionBlur);
             m_fontTitle = Content.Load<SpriteFont>("Fonts/TitleFont");
             m_fontGeneral = Content.Load<SpriteFont>("Fonts/GeneralFont");
 

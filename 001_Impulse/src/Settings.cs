@@ -1305,7 +1305,7 @@ namespace Impulse {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
         public float NeonBloomIntensityLevel {
             get {
                 return ((float)(this["NeonBloomIntensityLevel"]));
