@@ -147,11 +147,6 @@ namespace Impulse
         /// </summary>
         private void EnsureTargets()
         {
-            if (m_spriteBatch == null)
-            {
-                LoadContent();
-            }
-
             PresentationParameters pp = GraphicsDevice.PresentationParameters;
             if (m_sceneTarget != null && m_sceneTarget.Width == pp.BackBufferWidth && m_sceneTarget.Height == pp.BackBufferHeight)
             {
