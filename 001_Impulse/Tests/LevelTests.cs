@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace Impulse.Tests
@@ -148,6 +149,71 @@ namespace Impulse.Tests
 
                 Assert.False(level.Player.Destroyed);
                 Assert.Equal(90f, level.LevelProperties.TimeLimitCurrent, 1);
+            }
+        }
+
+        [Fact]
+        public void ALaserTurretKillsTheShipInTheOpenButNotBehindAWall()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                // The turret at (8, 5) faces west; the wall from (6, 2) to (6, 9) lies between it and (3, 5).
+                LevelScreen level = driver.StartLevel(0);
+                LaserTurret turret = new LaserTurret(level, new Vector2(8, 5), 0.75f, 0, 1, 1);
+
+                level.Player.Displacement = new Vector2(3, 5);
+                turret.Shoot();
+                Assert.False(level.Player.Destroyed);
+
+                level.Player.Displacement = new Vector2(7, 5);
+                turret.Shoot();
+                Assert.True(level.Player.Destroyed);
+            }
+        }
+
+        [Fact]
+        public void ThrustWithThePointerOnTheShipsCentreLeavesItsVelocityANumber()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                LevelScreen level = driver.StartLevel(0);
+                Mouse.SetPosition(640, 360);
+                level.Player.Displacement = level.Camera.PixelsToProjection(new Vector2(640, 360));
+                level.Player.Velocity = Vector2.Zero;
+
+                List<Keys> keys = GameDriver.Get<List<Keys>>(typeof(Keyboard), "_keys");
+                keys.Add(Settings.Default.KeyAttract);
+                driver.Step();
+                keys.Remove(Settings.Default.KeyAttract);
+
+                Assert.False(float.IsNaN(level.Player.Velocity.X) || float.IsNaN(level.Player.Velocity.Y));
+            }
+        }
+
+        [Fact]
+        public void TrimmedParticlesAreForgottenOnceDeadAndWhenTheLevelRestarts()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                Settings.Default.ParticleRendering = 1;
+                LevelScreen level = driver.StartLevel(0);
+                Queue<Particle> particles = GameDriver.Get<Queue<Particle>>(level, "m_particles");
+                List<Keys> keys = GameDriver.Get<List<Keys>>(typeof(Keyboard), "_keys");
+                Mouse.SetPosition(1200, 100);
+
+                keys.Add(Settings.Default.KeyAttract);
+                driver.Step(20);
+                keys.Remove(Settings.Default.KeyAttract);
+                driver.Step(60);
+                keys.Add(Settings.Default.KeyAttract);
+                driver.Step();
+                keys.Remove(Settings.Default.KeyAttract);
+                Assert.NotEmpty(particles);
+                Assert.All(particles, p => Assert.False(p.Destroyed));
+
+                level.Player.DestroyExplosively();
+                driver.Press(Keys.F12);
+                Assert.Empty(particles);
             }
         }
     }

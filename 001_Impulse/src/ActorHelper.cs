@@ -186,8 +186,8 @@ namespace Impulse
         {
             float secondsSinceLastUpdate = (float)gameTime.ElapsedGameTime.TotalSeconds;
 
-            // Spraying basic particles out the other way.
-            for (int i = 0; i < (int)((secondsSinceThrustParticle + secondsSinceLastUpdate) * Settings.Default.ThrustParticlesHertz); ++i)
+            // Spraying basic particles out the other way; a zero direction has no other way.
+            for (int i = 0; thrustDirection != Vector2.Zero && i < (int)((secondsSinceThrustParticle + secondsSinceLastUpdate) * Settings.Default.ThrustParticlesHertz); ++i)
             {
                 // Particles appear at the rim opposite the thrust and move backward, at a speed
                 // scaled by thruster strength.

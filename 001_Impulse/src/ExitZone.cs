@@ -32,7 +32,7 @@ namespace Impulse
                 // pulseValue nears 1.
                 float pulseRadius = (1 - pulseValue) * (m_boundingRadius * Settings.Default.ExitZonePulseRadiusMax - Settings.Default.ExitZonePulseRadiusMin) + Settings.Default.ExitZonePulseRadiusMin;
 
-                colour.A *= Convert.ToByte(pulseValue * Settings.Default.ExitZoneBorderColour.A);
+                colour.A = Convert.ToByte(pulseValue * Settings.Default.ExitZoneBorderColour.A);
 
                 lineBatch.DrawPolygon(VectorPolygon.CreateCircle(m_displacement, pulseRadius, Settings.Default.CircleLargeSegments), colour);
             }

@@ -25,14 +25,14 @@ namespace Impulse
 
         #region Ctor
         public Fence(LevelScreen levelScreen, Vector2 start, Vector2 end)
-            : base(levelScreen, start - end * 0.5f, 0)
+            : base(levelScreen, (start + end) * 0.5f, 0)
         {
             m_actorType = ActorType.Fence;
             m_fencePosition = new Line(start, end);
         }
 
         public Fence(LevelScreen levelScreen, Line line)
-            : base(levelScreen, line.VectorA - line.VectorB * 0.5f, 0)
+            : base(levelScreen, (line.VectorA + line.VectorB) * 0.5f, 0)
         {
             m_actorType = ActorType.Fence;
             m_fencePosition = line;

@@ -130,6 +130,10 @@ namespace Impulse
             m_graphics.ApplyChanges();
 
             Components.Remove(m_bloomComponent);
+            if (m_bloomComponent != null)
+            {
+                m_bloomComponent.Dispose();
+            }
             m_bloomEnabled = false;
 
             if (Settings.Default.NeonEffect)

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 
 namespace Impulse
@@ -97,10 +98,14 @@ namespace Impulse
 
             AudioHelper.SoundLaser(m_displacement);
 
-            // The hit test uses the unclipped ray, so the player is destroyed even if a fence or
-            // wall lies between the turret and the player.
+            // The hit test uses the ray clipped at the first fence or wall, as the beam is drawn,
+            // so a player behind one is not hit.
+            Actor obstacle;
+            float obstacleDistance;
+            GeometryHelper.GetEarliestFenceOrWallAlongPath(m_levelScreen.Actors, new Line(m_displacement,
+                m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * Settings.Default.MultipleScalarBig), 0, out obstacle, out obstacleDistance);
             if (GeometryHelper.IsIntersection(m_levelScreen.Player, new Line(m_displacement,
-                m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * Settings.Default.MultipleScalarBig)))
+                m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * Math.Min(obstacleDistance, Settings.Default.MultipleScalarBig))))
             {
                 m_levelScreen.Player.DestroyExplosively();
             }

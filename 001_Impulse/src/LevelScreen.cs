@@ -711,8 +711,14 @@ namespace Impulse
                 //When creating actors, all actors really must be created through this method.
                 if (a.ActorType == ActorType.Particle && Settings.Default.ParticleRendering == 1)
                 {
-                    // At most one particle is evicted per call. Because the check is strictly
-                    // greater than, the queue can hold one more particle than the limit.
+                    // Particles that have died since are dropped first; all live equally long,
+                    // so they leave in the order they came. At most one live particle is
+                    // evicted per call. Because the check is strictly greater than, the queue
+                    // can hold one more particle than the limit.
+                    while (m_particles.Count > 0 && m_particles.Peek().Destroyed)
+                    {
+                        m_particles.Dequeue();
+                    }
                     if (m_particles.Count > m_maxParticlesRendered)
                     {
                         Particle p = m_particles.Dequeue();
@@ -735,8 +741,9 @@ namespace Impulse
                 a.Silence();
             }
             LevelLoader.LoadLevel(m_level, this);
-            // The particle limit and its timer are reset, so a slow previous run does not limit
-            // the new one.
+            // The particle queue, the limit and its timer are reset, so a slow previous run does
+            // not limit the new one.
+            m_particles.Clear();
             m_maxParticlesRendered = int.MaxValue;
             m_lastParticleRenderIncrement = 0f;
             m_camera = new Camera(m_graphics.PreferredBackBufferHeight, m_graphics.PreferredBackBufferWidth);

@@ -113,8 +113,9 @@ namespace Impulse
 
             foreach (Actor actor in m_levelScreen.Actors)
             {
-                // Two missiles that intersect destroy each other. Destroyed missiles are skipped.
-                if (actor != this && actor.ActorType == ActorType.Missile && !actor.Destroyed && GeometryHelper.IsIntersection(this, actor))
+                // Two missiles that intersect destroy each other. Destroyed missiles are skipped,
+                // this one included.
+                if (!m_destroyed && actor != this && actor.ActorType == ActorType.Missile && !actor.Destroyed && GeometryHelper.IsIntersection(this, actor))
                 {
                     actor.Destroy();
                     Destroy();

@@ -171,10 +171,10 @@ namespace Impulse
                             m_velocity = Vector2.Reflect(m_velocity, realNorm) * m_levelScreen.LevelProperties.BounceElasticity;
                             m_displacement += Vector2.Normalize(m_velocity) * Settings.Default.PhysicsWallNudge;
 
-                            // The remaining fraction of the path. If the contact comes at 3 of 10
-                            // units, 0.7 of the move is replayed recursively with the new
-                            // velocity.
-                            relativeTimeLeft = (pathLength - earliestDistance) / pathLength;
+                            // The remaining fraction of the path, taken from the time still left.
+                            // If the contact comes at 3 of 10 units, 0.7 of that time is replayed
+                            // recursively with the new velocity.
+                            relativeTimeLeft *= (pathLength - earliestDistance) / pathLength;
 
                             // Recursion stops when the remaining fraction is at or below the
                             // threshold, which bounds repeated bounces in corners.

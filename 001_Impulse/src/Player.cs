@@ -52,8 +52,11 @@ namespace Impulse
                         Vector2 mouseCoordsInProjection = m_levelScreen.Camera.PixelsToProjection(mouseCoordsInPixels);
                         Vector2 mouseDirectionFromCenter = mouseCoordsInProjection - m_displacement;
                         // If the mouse is exactly at the player's centre, the direction has zero
-                        // length and normalizing it gives NaN.
-                        mouseDirectionFromCenter.Normalize();
+                        // length and is left zero, since normalizing it would give NaN.
+                        if (mouseDirectionFromCenter != Vector2.Zero)
+                        {
+                            mouseDirectionFromCenter.Normalize();
+                        }
 
                         if (repelKeyDown)
                         {

@@ -89,7 +89,7 @@ namespace Impulse
                 if (m_cooldown > 0.75f * Settings.Default.SeekerCooldownTime)
                 {
                     // Do the fading.
-                    tempLaserLength = (m_cooldown - 0.75f * Settings.Default.SeekerCooldownTime) / 0.75f * Settings.Default.SeekerCooldownTime * (Settings.Default.SeekerLaserActiveLength - Settings.Default.SeekerLaserIdleLength) + Settings.Default.SeekerLaserIdleLength;
+                    tempLaserLength = (m_cooldown - 0.75f * Settings.Default.SeekerCooldownTime) / (0.25f * Settings.Default.SeekerCooldownTime) * (Settings.Default.SeekerLaserActiveLength - Settings.Default.SeekerLaserIdleLength) + Settings.Default.SeekerLaserIdleLength;
 
                     // Points at the last known position, not the live one, because after losing
                     // sight the player may already be elsewhere.

@@ -20,14 +20,14 @@ namespace Impulse
 
         private Color m_colour = Settings.Default.WallColour;
         public Wall(LevelScreen levelScreen, Vector2 start, Vector2 end)
-            : base(levelScreen, start - end * 0.5f, 0)
+            : base(levelScreen, (start + end) * 0.5f, 0)
         {
             m_wallPosition = new Line(start, end);
             m_actorType = ActorType.Wall;
         }
 
         public Wall(LevelScreen levelScreen, Line line)
-            : base(levelScreen, line.VectorA - line.VectorB * 0.5f, 0)
+            : base(levelScreen, (line.VectorA + line.VectorB) * 0.5f, 0)
         {
             m_wallPosition = line;
             m_actorType = ActorType.Wall;

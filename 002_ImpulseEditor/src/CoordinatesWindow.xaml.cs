@@ -148,8 +148,8 @@ namespace ImpulseEditor
 			if (value == null)
 				return new ValidationResult(false, "Please enter a numeric value.");
 
-			// Only an upper-case "E+" is rejected; other exponent forms still reach float.Parse.
-			if (value.ToString().Contains("E+"))
+			// Exponential notation is rejected, in either letter case or sign.
+			if (value.ToString().IndexOf("E", StringComparison.OrdinalIgnoreCase) >= 0)
 				return new ValidationResult(false, "Please do not use exponential notation.");
 
 			float number;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using ImpulseEditor.Properties;
@@ -73,7 +74,7 @@ namespace ImpulseEditor
 		public override string WriteLevelLine()
 		{
 			// Produces "prefix=x,y,length", the 4-part layout that parseForExitPads expects.
-			return string.Format("{0}{1}{2}{3}{4}{3}{5}",
+			return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}",
 				Settings.Default.FileLevelExitPad,
 				Settings.Default.FileLevelDelimiterEquals,
 				m_x,

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -67,7 +68,7 @@ namespace ImpulseEditor
     public override String WriteLevelLine()
     {
       // The output looks like "<exit key><equals>x,y,radius".
-      return String.Format( "{0}{1}{2}{3}{4}{3}{5}",
+      return String.Format( CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}",
                              Properties.Settings.Default.FileLevelExitZone,
                              Properties.Settings.Default.FileLevelDelimiterEquals,
                              this.m_x,

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -108,7 +109,7 @@ namespace ImpulseEditor
     {
       // The output looks like "<fence key><equals>x,y,otherX,otherY", for example "F=1,2,3,4" if
       // the key is F.
-      return String.Format( "{0}{1}{2}{3}{4}{3}{5}{3}{6}",
+      return String.Format( CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}{3}{6}",
                             Properties.Settings.Default.FileLevelFence,
                             Properties.Settings.Default.FileLevelDelimiterEquals,
                             this.X,

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -168,7 +169,7 @@ namespace ImpulseEditor
         {
             // The field order is x, y, Facing, TurnSpeed, CoolDown, AimTime, and the comma
             // delimiter is reused as {3} between every field.
-            return string.Format("{0}{1}{2}{3}{4}{3}{5}{3}{6}{3}{7}{3}{8}",
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}{3}{6}{3}{7}{3}{8}",
                 Settings.Default.FileLevelTurretLaser,
                 Settings.Default.FileLevelDelimiterEquals,
                 this.m_x,

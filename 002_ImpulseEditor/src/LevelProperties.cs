@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 
 namespace ImpulseEditor
@@ -55,43 +56,43 @@ namespace ImpulseEditor
             // settings, e.g. "Fuel=10" followed by a newline.
             string t = "{0}" + Properties.Settings.Default.FileLevelDelimiterEquals + "{1}" + Environment.NewLine;
             if (LevelName != null)
-                s += String.Format(t, Properties.Settings.Default.FileLevelLevelName, LevelName);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelLevelName, LevelName);
             if (LevelAuthor != null)
-                s += String.Format(t, Properties.Settings.Default.FileLevelLevelAuthor, LevelAuthor);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelLevelAuthor, LevelAuthor);
             
             // time
-            s += String.Format(t, Properties.Settings.Default.FileLevelIsTimeLimit, TimeLimit.HasValue);
+            s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelIsTimeLimit, TimeLimit.HasValue);
             // The "is time limit" flag is always written, True or False, even when the limit
             // itself is left out.
             if (TimeLimit.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelTimeLimit, TimeLimit);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelTimeLimit, TimeLimit);
 
             // tank
-            s += String.Format(t, Properties.Settings.Default.FileLevelIsFuelLimit, Fuel.HasValue);
+            s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelIsFuelLimit, Fuel.HasValue);
             // The fuel flag is likewise always written, and the amount only when set.
             if (Fuel.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelFuelLimit, Fuel);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelFuelLimit, Fuel);
             // The remaining values are optional and written only when they have a value, in this
             // fixed order.
             if (ThrusterStrength.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelThrusterStrength, ThrusterStrength);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelThrusterStrength, ThrusterStrength);
             if (ImpactRating.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelHullImpactRating, ImpactRating);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelHullImpactRating, ImpactRating);
 
             // physics
             if (BounceElasticity.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelBounceElasticity, BounceElasticity);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelBounceElasticity, BounceElasticity);
             if (GravitationalStrength.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelGravityStrength, GravitationalStrength);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelGravityStrength, GravitationalStrength);
             if (GravitationalDirection.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelGravityDirection, GravitationalDirection);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelGravityDirection, GravitationalDirection);
             if (TerminalVelocity.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelTerminalVelocity, TerminalVelocity);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelTerminalVelocity, TerminalVelocity);
             if (DragCoefficient.HasValue)
-                s += String.Format(t, Properties.Settings.Default.FileLevelDragCoefficient, DragCoefficient);
+                s += String.Format(CultureInfo.InvariantCulture, t, Properties.Settings.Default.FileLevelDragCoefficient, DragCoefficient);
 
-            // Numbers are formatted with the current culture, so the decimal separator follows the
-            // machine's settings.
+            // Numbers are formatted with the invariant culture, so the decimal separator is always
+            // a point, whatever the machine's settings.
             return s;
         }
     }

@@ -55,6 +55,7 @@ namespace ImpulseEditor
       // empty starting values show as errors before the user types anything.
       this.LevelAuthorTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();
       this.TimeLimitTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();
+      this.ThrusterStrengthTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();
       this.FuelTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();
       this.ImpactRatingTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();
       this.BounceElasticityTextBox.GetBindingExpression( TextBox.TextProperty ).UpdateSource();

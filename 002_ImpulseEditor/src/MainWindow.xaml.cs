@@ -689,7 +689,9 @@ namespace ImpulseEditor
                             Properties.Resources.ApplicationNameFriendly, MessageBoxButton.OK, MessageBoxImage.Hand);
                         // On a failed load the editor falls back to an empty untitled level.
                         // Actors added before the failure leave the level dirty, so the user may
-                        // be asked about them first.
+                        // be asked about them first; the name goes back to Untitled, so saving
+                        // them never overwrites the file that failed to load.
+                        m_fileName = Properties.Resources.Untitled;
                         CommandNew_Executed(this, null);
                     }
                     catch(Exception ex)
@@ -700,6 +702,7 @@ namespace ImpulseEditor
                         if(yes == MessageBoxResult.Yes)
                             MessageBox.Show(ex.ToString(), Properties.Resources.ApplicationNameFriendly, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
+                        m_fileName = Properties.Resources.Untitled;
                         CommandNew_Executed(this, null);
                     }
                 }
@@ -962,9 +965,12 @@ namespace ImpulseEditor
                 if(result == MessageBoxResult.Cancel)
                     actionToBeCompleted = false;
 
-                // Save then do their action.
+                // Save then do their action, unless the save was cancelled or failed.
                 else if(result == MessageBoxResult.Yes)
+                {
                     CommandSave_Executed(this, null);
+                    actionToBeCompleted = !m_isDirty;
+                }
 
                 // If MessageBoxResult.No they are choosing to ignore the problem!
             }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -138,7 +139,7 @@ namespace ImpulseEditor
             // Produces keyword, equals, then x,y,phase, with {3} reused for every comma. For
             // example "M=10,20,0" if the keyword is M, the delimiters are = and , and the values
             // are 10, 20 and 0.
-            return string.Format("{0}{1}{2}{3}{4}{3}{5}",
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}",
                 Settings.Default.FileLevelMine,
                 Settings.Default.FileLevelDelimiterEquals,
                 this.m_x,

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -182,7 +183,7 @@ namespace ImpulseEditor
             // The field order is x, y, Facing, TurnSpeed, CoolDown, AimTime, MuzzleSpeed,
             // MissileTurn, MissileThrust. A level reader depends on this order, so reordering the
             // arguments changes the file format.
-            return string.Format("{0}{1}{2}{3}{4}{3}{5}{3}{6}{3}{7}{3}{8}{3}{9}{3}{10}{3}{11}",
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}{3}{6}{3}{7}{3}{8}{3}{9}{3}{10}{3}{11}",
                 Settings.Default.FileLevelTurretMissile,
                 Settings.Default.FileLevelDelimiterEquals,
                 this.m_x,

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
@@ -194,7 +195,7 @@ namespace ImpulseEditor
             // The output is keyword=Speed followed by every x,y from this node down the Child
             // chain. For example, a speed of 2 with points (1,1) and (5,1) gives "P=2,1,1,5,1" if
             // the keyword is P.
-            theString = string.Format("{0}{1}{2}",
+            theString = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}",
                 Settings.Default.FileLevelPatroller,
                 Settings.Default.FileLevelDelimiterEquals,
                 this.Speed);
@@ -202,7 +203,7 @@ namespace ImpulseEditor
                 parent != null;
                 parent = parent.Child)
             {
-                theString += string.Format("{0}{1}{0}{2}",
+                theString += string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}{2}",
                     Settings.Default.FileLevelDelimiterComma,
                     parent.X,
                     parent.Y);
@@ -212,7 +213,7 @@ namespace ImpulseEditor
             // "P=2,1,1,5,1,1,1".
             if (this.Loops)
             {
-                theString += string.Format("{0}{1}{0}{2}",
+                theString += string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}{2}",
                     Settings.Default.FileLevelDelimiterComma,
                     this.X,
                     this.Y);

@@ -17,8 +17,8 @@ namespace ImpulseEditor
         return new ValidationResult( false, "Please enter a numeric value." );
       }
 
-      // don't allow exponential notation to be entered
-      if ( value.ToString().Contains( "E+" ) )
+      // don't allow exponential notation to be entered, in either letter case or sign
+      if ( value.ToString().IndexOf( "E", StringComparison.OrdinalIgnoreCase ) >= 0 )
       {
         return new ValidationResult( false, "Please do not use exponential notation." );
       }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -114,8 +115,8 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 4)
 				{
 					ExitPad exitPad = new ExitPad();
-					exitPad.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
-					exitPad.Length = double.Parse(splitComponents[3]);
+					exitPad.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
+					exitPad.Length = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
 					window.AddActor(exitPad);
 				}
 			}
@@ -129,8 +130,8 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 4)
 				{
 					ExitZone exitZone = new ExitZone();
-					exitZone.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
-					exitZone.Radius = double.Parse(splitComponents[3]);
+					exitZone.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
+					exitZone.Radius = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
 					window.AddActor(exitZone);
 				}
 			}
@@ -146,11 +147,11 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 7)
 				{
 					LaserTurret laserTurret = new LaserTurret();
-					laserTurret.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
-					laserTurret.Facing = double.Parse(splitComponents[3]);
-					laserTurret.TurnSpeed = double.Parse(splitComponents[4]);
-					laserTurret.CoolDown = double.Parse(splitComponents[5]);
-					laserTurret.AimTime = double.Parse(splitComponents[6]);
+					laserTurret.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
+					laserTurret.Facing = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
+					laserTurret.TurnSpeed = double.Parse(splitComponents[4], CultureInfo.InvariantCulture);
+					laserTurret.CoolDown = double.Parse(splitComponents[5], CultureInfo.InvariantCulture);
+					laserTurret.AimTime = double.Parse(splitComponents[6], CultureInfo.InvariantCulture);
 					window.AddActor(laserTurret);
 				}
 			}
@@ -165,9 +166,9 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 3 || splitComponents.Length == 4)
 				{
 					Mine mine = new Mine();
-					mine.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
+					mine.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
 					if (splitComponents.Length == 4)
-						mine.Phase = double.Parse(splitComponents[3]);
+						mine.Phase = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
 					window.AddActor(mine);
 				}
 			}
@@ -183,14 +184,14 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 10)
 				{
 					MissileTurret missileTurret = new MissileTurret();
-					missileTurret.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
-					missileTurret.Facing = double.Parse(splitComponents[3]);
-					missileTurret.TurnSpeed = double.Parse(splitComponents[4]);
-					missileTurret.CoolDown = double.Parse(splitComponents[5]);
-					missileTurret.AimTime = double.Parse(splitComponents[6]);
-					missileTurret.MuzzleSpeed = double.Parse(splitComponents[7]);
-					missileTurret.MissileTurn = double.Parse(splitComponents[8]);
-					missileTurret.MissileThrust = double.Parse(splitComponents[9]);
+					missileTurret.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
+					missileTurret.Facing = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
+					missileTurret.TurnSpeed = double.Parse(splitComponents[4], CultureInfo.InvariantCulture);
+					missileTurret.CoolDown = double.Parse(splitComponents[5], CultureInfo.InvariantCulture);
+					missileTurret.AimTime = double.Parse(splitComponents[6], CultureInfo.InvariantCulture);
+					missileTurret.MuzzleSpeed = double.Parse(splitComponents[7], CultureInfo.InvariantCulture);
+					missileTurret.MissileTurn = double.Parse(splitComponents[8], CultureInfo.InvariantCulture);
+					missileTurret.MissileThrust = double.Parse(splitComponents[9], CultureInfo.InvariantCulture);
 					window.AddActor(missileTurret);
 				}
 			}
@@ -206,15 +207,15 @@ namespace ImpulseEditor
 				if (splitComponents.Length >= 4 && (splitComponents.Length % 2) == 0)
 				{
 					Patroller patroller = new Patroller();
-					patroller.Speed = double.Parse(splitComponents[1]);
-					patroller.MoveTo(double.Parse(splitComponents[2]), double.Parse(splitComponents[3]));
+					patroller.Speed = double.Parse(splitComponents[1], CultureInfo.InvariantCulture);
+					patroller.MoveTo(double.Parse(splitComponents[2], CultureInfo.InvariantCulture), double.Parse(splitComponents[3], CultureInfo.InvariantCulture));
 					// The pair count includes the start point. For example, 8 parts give (8-2)/2 =
 					// 3 pairs, and the loop then reads the 2 pairs after the start.
 					int numCoords = (splitComponents.Length - 2) / 2;
 					for (int i = 0; i < (numCoords - 1); i++)
 					{
-						double x = double.Parse(splitComponents[4 + (2 * i)]);
-						double y = double.Parse(splitComponents[5 + (2 * i)]);
+						double x = double.Parse(splitComponents[4 + (2 * i)], CultureInfo.InvariantCulture);
+						double y = double.Parse(splitComponents[5 + (2 * i)], CultureInfo.InvariantCulture);
 
 						// If we're on the last pair of coords and they're
 						// equal to the first coords in the entry, the patroller loops.
@@ -254,7 +255,7 @@ namespace ImpulseEditor
 				// A value that parses as a number sets a numeric property; otherwise a boolean is
 				// tried. Name and author were already stored above, whichever way the value
 				// parses.
-				if (float.TryParse(splitComponents[1], out value))
+				if (float.TryParse(splitComponents[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
 				{
 					if (fieldName.Equals(Settings.Default.FileLevelFuelLimit, StringComparison.OrdinalIgnoreCase))
 						properties.Fuel = value;
@@ -277,12 +278,11 @@ namespace ImpulseEditor
 				}
 				else if (bool.TryParse(splitComponents[1], out flag))
 				{
-					// The boolean's value is not consulted: any true or false on these fields
-					// clears the limit to null.
+					// False clears the limit to null; true keeps any limit already read.
 					if (fieldName.Equals(Settings.Default.FileLevelIsFuelLimit, StringComparison.OrdinalIgnoreCase))
-						properties.Fuel = null;
+						properties.Fuel = flag ? properties.Fuel : null;
 					else if (fieldName.Equals(Settings.Default.FileLevelIsTimeLimit, StringComparison.OrdinalIgnoreCase))
-						properties.TimeLimit = null;
+						properties.TimeLimit = flag ? properties.TimeLimit : null;
 				}
 			}
 		}
@@ -297,8 +297,8 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 4)
 				{
 					Seeker seeker = new Seeker();
-					seeker.Speed = double.Parse(splitComponents[1]);
-					seeker.MoveTo(double.Parse(splitComponents[2]), double.Parse(splitComponents[3]));
+					seeker.Speed = double.Parse(splitComponents[1], CultureInfo.InvariantCulture);
+					seeker.MoveTo(double.Parse(splitComponents[2], CultureInfo.InvariantCulture), double.Parse(splitComponents[3], CultureInfo.InvariantCulture));
 					window.AddActor(seeker);
 				}
 			}
@@ -312,7 +312,7 @@ namespace ImpulseEditor
 				if (splitComponents.Length == 3)
 				{
 					SpawnPoint spawnPoint = new SpawnPoint();
-					spawnPoint.MoveTo(double.Parse(splitComponents[1]), double.Parse(splitComponents[2]));
+					spawnPoint.MoveTo(double.Parse(splitComponents[1], CultureInfo.InvariantCulture), double.Parse(splitComponents[2], CultureInfo.InvariantCulture));
 					window.AddActor(spawnPoint);
 				}
 			}
@@ -327,10 +327,10 @@ namespace ImpulseEditor
 				string[] splitComponents = line.Split(new[] { Settings.Default.FileLevelDelimiterEquals, Settings.Default.FileLevelDelimiterComma }, StringSplitOptions.RemoveEmptyEntries);
 				if (splitComponents.Length == 5)
 				{
-					double x1 = double.Parse(splitComponents[1]);
-					double y1 = double.Parse(splitComponents[2]);
-					double x2 = double.Parse(splitComponents[3]);
-					double y2 = double.Parse(splitComponents[4]);
+					double x1 = double.Parse(splitComponents[1], CultureInfo.InvariantCulture);
+					double y1 = double.Parse(splitComponents[2], CultureInfo.InvariantCulture);
+					double x2 = double.Parse(splitComponents[3], CultureInfo.InvariantCulture);
+					double y2 = double.Parse(splitComponents[4], CultureInfo.InvariantCulture);
 					
 					if (line.StartsWith(Settings.Default.FileLevelWall, StringComparison.InvariantCultureIgnoreCase))
 					{

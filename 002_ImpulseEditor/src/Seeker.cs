@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -74,7 +75,7 @@ namespace ImpulseEditor
 		{
 			// Speed is written before the position to match the parser's order:
 			// "prefix=speed,x,y".
-			return string.Format("{0}{1}{2}{3}{4}{3}{5}",
+			return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}",
 				Settings.Default.FileLevelSeeker,
 				Settings.Default.FileLevelDelimiterEquals,
 				Speed,

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -58,7 +59,7 @@ namespace ImpulseEditor
         public override string WriteLevelLine()
         {
             // "prefix=x,y", the 3-part layout the loaders expect.
-            return string.Format("{0}{1}{2}{3}{4}",
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}",
                 Settings.Default.FileLevelSpawnPoint,
                 Settings.Default.FileLevelDelimiterEquals,
                 m_x,

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -93,7 +94,7 @@ namespace ImpulseEditor
 		public override string WriteLevelLine()
 		{
 			// Produces "prefix=x1,y1,x2,y2", the 5-part layout the loader expects.
-			return string.Format("{0}{1}{2}{3}{4}{3}{5}{3}{6}",
+			return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{3}{5}{3}{6}",
 				Settings.Default.FileLevelWall,
 				Settings.Default.FileLevelDelimiterEquals,
 				X,
