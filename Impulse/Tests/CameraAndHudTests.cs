@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Impulse.Tests
 {
-    public class SlipTests
+    public class CameraAndHudTests
     {
         [Fact]
         public void TheZoomedViewOfAShipNearACornerStaysInsideTheLevel()
