@@ -100,23 +100,23 @@ namespace Impulse
              * is via an unknown website.
              */
 
-            double dudaV = ((secondLine.VectorB.X - secondLine.VectorA.X) * (firstLine.VectorA.Y - secondLine.VectorA.Y) -
+            double firstLineFraction = ((secondLine.VectorB.X - secondLine.VectorA.X) * (firstLine.VectorA.Y - secondLine.VectorA.Y) -
                 (secondLine.VectorB.Y - secondLine.VectorA.Y) * (firstLine.VectorA.X - secondLine.VectorA.X)) / 
                 ((secondLine.VectorB.Y - secondLine.VectorA.Y) * (firstLine.VectorB.X - firstLine.VectorA.X) - 
                 (secondLine.VectorB.X - secondLine.VectorA.X) * (firstLine.VectorB.Y - firstLine.VectorA.Y));
 
-            double dudaU = ((firstLine.VectorB.X - firstLine.VectorA.X) * (firstLine.VectorA.Y - secondLine.VectorA.Y) -
+            double secondLineFraction = ((firstLine.VectorB.X - firstLine.VectorA.X) * (firstLine.VectorA.Y - secondLine.VectorA.Y) -
                 (firstLine.VectorB.Y - firstLine.VectorA.Y) * (firstLine.VectorA.X - secondLine.VectorA.X)) /
                 ((secondLine.VectorB.Y - secondLine.VectorA.Y) * (firstLine.VectorB.X - firstLine.VectorA.X) -
                 (secondLine.VectorB.X - secondLine.VectorA.X) * (firstLine.VectorB.Y - firstLine.VectorA.Y));
 
             // Both parameters must lie in [0, 1] for the point to be on both segments rather than
             // only on the infinite lines.
-            if (dudaV >= 0 && dudaV <= 1 && dudaU >= 0 && dudaU <= 1)
+            if (firstLineFraction >= 0 && firstLineFraction <= 1 && secondLineFraction >= 0 && secondLineFraction <= 1)
             {
                 // Intersection Found for lines as lines (segments actually)
-                double iX = firstLine.VectorA.X + dudaV * (firstLine.VectorB.X - firstLine.VectorA.X);
-                double iY = firstLine.VectorA.Y + dudaV * (firstLine.VectorB.Y - firstLine.VectorA.Y);
+                double iX = firstLine.VectorA.X + firstLineFraction * (firstLine.VectorB.X - firstLine.VectorA.X);
+                double iY = firstLine.VectorA.Y + firstLineFraction * (firstLine.VectorB.Y - firstLine.VectorA.Y);
 
                 return new Vector2((float)iX, (float)iY);
             }
@@ -255,15 +255,15 @@ namespace Impulse
             return actor.BoundingRadius >= Vector2.Distance(actor.Displacement, point);
         }
 
-        public static bool IsLineOfSight(List<Actor> possbileObstaces, Vector2 point1, Vector2 point2)
+        public static bool IsLineOfSight(List<Actor> possibleObstacles, Vector2 point1, Vector2 point2)
         {
             Line line = new Line(point1, point2);
-            return (!GeometryHelper.IsAnyFenceOrWallAlongPath(possbileObstaces, line, 0f));
+            return (!GeometryHelper.IsAnyFenceOrWallAlongPath(possibleObstacles, line, 0f));
         }
 
-        public static bool IsLineOfSight(List<Actor> possbileObstaces, Actor actor1, Actor actor2)
+        public static bool IsLineOfSight(List<Actor> possibleObstacles, Actor actor1, Actor actor2)
         {
-            return IsLineOfSight(possbileObstaces, actor1.Displacement, actor2.Displacement);
+            return IsLineOfSight(possibleObstacles, actor1.Displacement, actor2.Displacement);
         }
 
         public static bool IsStuckInWall(NewtonianActor actor, List<Actor> walls)

@@ -15,16 +15,16 @@ namespace Impulse
 
         private Vector2 GetLaserEndPoint()
         {
-            Actor dummyActor;
-            float dummyDistance = float.MaxValue;
+            Actor obstacle;
+            float obstacleDistance = float.MaxValue;
             // Start with a ray long enough to cross the level, then shorten it to the first fence
             // or wall hit.
             Vector2 endPoint = m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * Settings.Default.MultipleScalarBig;
 
             GeometryHelper.GetEarliestFenceOrWallAlongPath(m_levelScreen.Actors,
-                new Line(m_displacement, endPoint), 0, out dummyActor, out dummyDistance);
+                new Line(m_displacement, endPoint), 0, out obstacle, out obstacleDistance);
 
-            endPoint = m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * dummyDistance;
+            endPoint = m_displacement + GeometryHelper.GetUnitVectorFromAngle(Facing) * obstacleDistance;
 
             // The beam stops at the near edge of the player rather than passing through, measured
             // as centre distance minus the player's radius.
