@@ -106,7 +106,7 @@ namespace Impulse
         public static void RefreshVolumeLevels()
         {
             // Settings store volume as 0..10; dividing gives SoundEffect's 0..1 master range.
-            SoundEffect.MasterVolume = (float)Convert.ToSingle(Settings.Default.VolumeEffects) / 10;
+            SoundEffect.MasterVolume = Convert.ToSingle(Settings.Default.VolumeEffects) / 10;
         }
 
         public static float GetPan(Vector2 displacement)
@@ -152,7 +152,7 @@ namespace Impulse
                 }
 
                 //(continue to) update volume level
-                MediaPlayer.Volume = m_currentSong.Volume * Settings.Default.VolumeMusicConstant * (float)Convert.ToSingle(Settings.Default.VolumeMusic) / 10;
+                MediaPlayer.Volume = m_currentSong.Volume * Settings.Default.VolumeMusicConstant * Convert.ToSingle(Settings.Default.VolumeMusic) / 10;
             }
             else
             {

@@ -210,7 +210,7 @@ namespace Impulse
         /// </summary>
         public float GetPan(Vector2 displacement)
         {
-            return MathHelper.Clamp(((2f * ProjectionToPixels(displacement).X / (float)m_screenPixelWidth) - 1f), -1f, 1f);
+            return MathHelper.Clamp(((2f * ProjectionToPixels(displacement).X / m_screenPixelWidth) - 1f), -1f, 1f);
         }
 
         float m_zoomLevel = 1.0f;

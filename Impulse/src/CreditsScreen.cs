@@ -49,12 +49,10 @@ namespace Impulse
 
             m_congrats = congrats;
 
-            float w;
             float h;
 
             //target a whole pixel height and congrats/credit y
             h = m_graphics.PreferredBackBufferHeight;
-            w = m_graphics.PreferredBackBufferWidth;
 
             // Scales are set so the title text measures 6% (items) and 20% (heading) of the
             // back-buffer height; for example at 720 pixels, a 30-pixel font item is scaled by

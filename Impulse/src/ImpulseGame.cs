@@ -123,8 +123,8 @@ namespace Impulse
         /// </summary>
         public void ApplyGraphicsChanges()
         {
-            m_graphics.PreferredBackBufferWidth = Convert.ToInt32(Settings.Default.ResolutionX);
-            m_graphics.PreferredBackBufferHeight = Convert.ToInt32(Settings.Default.ResolutionY);
+            m_graphics.PreferredBackBufferWidth = Settings.Default.ResolutionX;
+            m_graphics.PreferredBackBufferHeight = Settings.Default.ResolutionY;
 
             m_graphics.IsFullScreen = Settings.Default.Fullscreen;
             m_graphics.ApplyChanges();

@@ -604,7 +604,7 @@ namespace Impulse
                 if 
                 (
                     (newKb.IsKeyDown(Settings.Default.KeySuicide) && oldKb.IsKeyUp(Settings.Default.KeySuicide)) ||
-                    (newM.LeftButton == ButtonState.Pressed && oldM.LeftButton == ButtonState.Released && (MouseButtons)Settings.Default.MouseSuicide == MouseButtons.Left) ||
+                    (newM.LeftButton == ButtonState.Pressed && oldM.LeftButton == ButtonState.Released && Settings.Default.MouseSuicide == MouseButtons.Left) ||
                     (newM.RightButton == ButtonState.Pressed && oldM.RightButton == ButtonState.Released && Settings.Default.MouseSuicide == MouseButtons.Right) ||
                     (newM.MiddleButton == ButtonState.Pressed && oldM.MiddleButton == ButtonState.Released && Settings.Default.MouseSuicide == MouseButtons.Middle) ||
                     (newM.XButton1 == ButtonState.Pressed && oldM.XButton1 == ButtonState.Released && Settings.Default.MouseSuicide == MouseButtons.Extra1) ||

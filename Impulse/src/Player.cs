@@ -35,7 +35,6 @@ namespace Impulse
         public override void Update(GameTime gameTime)
         {
             MouseState mouseState = Mouse.GetState();
-            KeyboardState keyboardState = Keyboard.GetState();
 
             bool attractKeyDown = ActorHelper.IsControlThrustAttractive() && !m_levelScreen.IgnoreControlAttractiveThrust;
             bool repelKeyDown = ActorHelper.IsControlThrustRepulsive() && !m_levelScreen.IgnoreControlRepulsiveThrust;

@@ -113,9 +113,9 @@ namespace Impulse
 			// Each channel is changed on its own and clamped to 0..255 before the byte conversion,
 			// which would otherwise throw above 255; for example R 250 raised by 10% gives 275,
 			// clamped to 255. Alpha is left unchanged.
-			colour.R = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier((float)colour.R, multiplier), 0, 255));
-			colour.G = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier((float)colour.G, multiplier), 0, 255));
-			colour.B = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier((float)colour.B, multiplier), 0, 255));
+			colour.R = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier(colour.R, multiplier), 0, 255));
+			colour.G = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier(colour.G, multiplier), 0, 255));
+			colour.B = Convert.ToByte(MathHelper.Clamp(ModifyByMultiplier(colour.B, multiplier), 0, 255));
 			return colour;
 		}
 	}

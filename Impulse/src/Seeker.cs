@@ -104,7 +104,7 @@ namespace Impulse
                     float angleRatio = (m_idleLaserDir + Convert.ToSingle(i) / Settings.Default.SeekerLaserIdleCount) % 1;
                     // Even-numbered lasers mirror the angle, so half of them turn the opposite
                     // way.
-                    if (i % (2) == 0) angleRatio = 1 - angleRatio;
+                    if (i % 2 == 0) angleRatio = 1 - angleRatio;
 
                     Vector2 dir = Vector2.Transform(Vector2.UnitY, Matrix.CreateRotationZ(2 * (float)Math.PI * angleRatio));
                     DrawLaser(dir, Settings.Default.SeekerLaserIdleLength, lineBatch);

@@ -909,7 +909,7 @@ namespace ImpulseEditor
             // or a whole patroller chain.
             if(actorToDelete.GetType().Name.Equals("Patroller", StringComparison.OrdinalIgnoreCase) && !actorToDelete.IsUltimateOwner())
             {
-                Patroller parent = (Patroller)(((Patroller)actorToDelete).Owner);
+                Patroller parent = (Patroller)actorToDelete.Owner;
                 Patroller child = ((Patroller)actorToDelete).Child;
 
                 parent.Child = child;
