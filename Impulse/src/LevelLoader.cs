@@ -79,10 +79,10 @@ namespace Impulse
 				levelScreen.LevelProperties.TimeLimitCurrent = levelScreen.LevelProperties.TimeLimitInitial;
 
                 //Add in default walls
-                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, 0, 0, 9)));
-                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, 0, 16, 0)));
-                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, 9, 16, 9)));
-                levelScreen.Actors.Add(new Wall(levelScreen, new Line(16, 0, 16, 9)));
+                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, 0, 0, Settings.Default.RenderAspectRatioHeight)));
+                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, 0, Settings.Default.RenderAspectRatioWidth, 0)));
+                levelScreen.Actors.Add(new Wall(levelScreen, new Line(0, Settings.Default.RenderAspectRatioHeight, Settings.Default.RenderAspectRatioWidth, Settings.Default.RenderAspectRatioHeight)));
+                levelScreen.Actors.Add(new Wall(levelScreen, new Line(Settings.Default.RenderAspectRatioWidth, 0, Settings.Default.RenderAspectRatioWidth, Settings.Default.RenderAspectRatioHeight)));
 
 				//Add the Player
 				levelScreen.Player = new Player(levelScreen, levelScreen.LevelProperties.SpawnPoint, Vector2.Zero, levelScreen.LevelProperties.HullImpactRating);
